@@ -96,7 +96,7 @@ namespace Trials_of_Mana_Save_Manager
             foreach (string file in Directory.GetFiles(saveDirectory, "CrowSave*.sav"))
             {
                 //Trim directory and ".sav" from file name
-                string fileNumberText = file.Substring((saveDirectory + "CrowSave").Length);
+                string fileNumberText = Path.GetFileName(file).Substring("CrowSave".Length);
                 fileNumberText = fileNumberText.Remove(fileNumberText.Length - 4);
                 int fileNumber;
 

@@ -28,7 +28,7 @@ namespace Trials_of_Mana_Save_Manager
             {
                 // Only the first subfolder is used; the rest are ignored.
                 List<string> directories = new List<string>(Directory.GetDirectories(saveDirectory));
-                if (directories.Count > 0)
+                if (directories.Count > 0 && Directory.Exists(directories[0] + "\\Saved\\SaveGames\\"))
                 {
                     saveDirectory = directories[0];
                     saveDirectory += "\\Saved\\SaveGames\\";
@@ -188,14 +188,12 @@ namespace Trials_of_Mana_Save_Manager
             ToMFileControl castedCrowFileControl = (ToMFileControl)crowSaveFileSender;
             try
             {
-                // Failures are ignored, and the control is removed anyway, so its description is
-                // dropped at the next save.
+                // On a failure the control stays, so the backup keeps its description and number.
                 File.Delete(saveDirectory + castedCrowFileControl.GetSourceName());
+                crowSaveCenteredFlowLayoutPanel.Controls.Remove(castedCrowFileControl);
             }
             catch (IOException) { }
             catch (UnauthorizedAccessException) { }
-
-            crowSaveCenteredFlowLayoutPanel.Controls.Remove(castedCrowFileControl);
         }
 
         private void ImportCrowSave(object crowSaveFileSender, CrowSaveEventArgs e)
@@ -206,12 +204,8 @@ namespace Trials_of_Mana_Save_Manager
                 string source = saveDirectory + castedCrowFileControl.GetSourceName();
                 string destination = saveDirectory + castedCrowFileControl.GameFileName();
 
-                // Deleting first is needed because File.Copy will not replace an existing file.
-                if (File.Exists(destination))
-                {
-                    File.Delete(destination);
-                }
-                File.Copy(source, destination);
+                // Overwriting in one step keeps the game save when the backup cannot be read.
+                File.Copy(source, destination, true);
                 // The top control is refreshed only when it shows the file just restored.
                 if (castedCrowFileControl.GameFileName() == gameFiles.GetSourceName())
                 {

@@ -58,6 +58,26 @@ namespace SaveManager.Tests
             return (ToMFileControl)Find<TableLayoutPanel>(form, "tableLayoutPanel1").GetControlFromPosition(0, 0);
         }
 
+        // Runs an action, closing each MessageBox it shows so the run does not hang, and counts them.
+        static int DismissingMessageBoxes(Action action)
+        {
+            int shown = 0;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(open => !(open is Form1)).ToList())
+                    {
+                        box.Close();
+                        shown++;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
         [Fact]
         public void StartListsNumberedBackupsWithTheirDescriptions()
         {
@@ -70,6 +90,11 @@ namespace SaveManager.Tests
             Assert.Equal("Save 3", Backup(form, "CrowSave3.sav").GetDescription());
             Assert.Equal("SaveGame0.sav", Top(form).GetSourceName());
             form.Close();
+
+            // A profile folder without SaveGames closes the window instead of crashing.
+            Directory.Delete(directory, true);
+            Assert.Equal(1, DismissingMessageBoxes(() => form = Open()));
+            Assert.True(form.IsDisposed);
         }
 
         [Theory]
@@ -111,6 +136,12 @@ namespace SaveManager.Tests
 
             Assert.Equal("CrowSave1.sav", File.ReadAllText(Path.Combine(directory, "SaveGame0.sav")));
             Assert.Equal("restored", Top(form).GetDescription());
+
+            // A backup gone from disk leaves the game save as it was.
+            File.Delete(Path.Combine(directory, "CrowSave1.sav"));
+            File.WriteAllText(Path.Combine(directory, "SaveGame0.sav"), "live");
+            Assert.Equal(1, DismissingMessageBoxes(() => Find<Button>(Backup(form, "CrowSave1.sav"), "saveButton").PerformClick()));
+            Assert.Equal("live", File.ReadAllText(Path.Combine(directory, "SaveGame0.sav")));
             form.Close();
         }
 

@@ -148,9 +148,9 @@ namespace Trials_of_Mana_Save_Manager
             {
                 nameTaken = false;
                 newFileName = "CrowSave" + newFileNumber.ToString() + ".sav";
-                foreach (object crowSaveFileControl in crowSaveCenteredFlowLayoutPanel.Controls)
+                foreach (ToMFileControl crowSaveFileControl in crowSaveCenteredFlowLayoutPanel.Controls)
                 {
-                    if (((ToMFileControl)crowSaveFileControl).GetSourceName() == newFileName)
+                    if (crowSaveFileControl.GetSourceName() == newFileName)
                     {
                         nameTaken = true;
                     }

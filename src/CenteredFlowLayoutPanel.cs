@@ -80,7 +80,7 @@ namespace Trials_of_Mana_Save_Manager
             int Y = bounds.Y;
             int countOfControls = 0;
 
-            for (int x = 0; x < numRows; x++)
+            for (int row = 0; row < numRows; row++)
             {
                 int numOnThisRow = baseOnRow;
                 if (remainder > 0)
@@ -93,9 +93,9 @@ namespace Trials_of_Mana_Save_Manager
                 // row wider than the panel gets a negative start.
                 int startingX = ((bounds.Width - (largestWidth * numOnThisRow)) / 2) + bounds.X;
 
-                for (int y = 0; y < numOnThisRow; y++)
+                for (int column = 0; column < numOnThisRow; column++)
                 {
-                    parent.Controls[countOfControls].Location = new Point(startingX + (y * largestWidth), Y);
+                    parent.Controls[countOfControls].Location = new Point(startingX + (column * largestWidth), Y);
                     countOfControls++;
                 }
                 Y += largestHeight;
